@@ -21,15 +21,10 @@ namespace torneTec.SystemDesk.Core
     /// </summary>
     public static class MessageForwarder
     {
-        private static readonly List<Message> submittedMessages = new List<Message>();
-
         /// <summary>
         /// Every message submitted so far, oldest first. A caller may clear it.
         /// </summary>
-        public static List<Message> SubmittedMessages
-        {
-            get { return submittedMessages; }
-        }
+        public static List<Message> SubmittedMessages { get; } = new List<Message>();
 
         /// <summary>
         /// Gives the link of a message parameter to an entity: the kind, a colon and the entity's
@@ -42,7 +37,7 @@ namespace torneTec.SystemDesk.Core
 
         internal static void Forward(Message message)
         {
-            submittedMessages.Add(message);
+            SubmittedMessages.Add(message);
             Console.WriteLine(message);
         }
     }

@@ -12,7 +12,6 @@ namespace torneTec.SystemDesk.Core.Messages
     {
         #region Member
         private readonly String kind;
-        private readonly List<KeyValuePair<String, String>> parameters = new List<KeyValuePair<String, String>>();
 
         #endregion
 
@@ -36,10 +35,7 @@ namespace torneTec.SystemDesk.Core.Messages
         /// <summary>
         /// The parameters' texts, each with its link info (null for a plain text).
         /// </summary>
-        public IList<KeyValuePair<String, String>> Parameters
-        {
-            get { return this.parameters; }
-        }
+        public List<KeyValuePair<String, String>> Parameters { get; } = new List<KeyValuePair<String, String>>();
 
         #endregion
 
@@ -52,7 +48,7 @@ namespace torneTec.SystemDesk.Core.Messages
 
         public void AddParameter(String text, String linkInfo)
         {
-            this.parameters.Add(new KeyValuePair<String, String>(text, linkInfo));
+            this.Parameters.Add(new KeyValuePair<String, String>(text, linkInfo));
         }
 
         /// <summary>
@@ -65,7 +61,7 @@ namespace torneTec.SystemDesk.Core.Messages
 
         public override String ToString()
         {
-            IEnumerable<String> texts = this.parameters.Select(p => p.Value == null ? p.Key : p.Key + " <" + p.Value + ">");
+            IEnumerable<String> texts = this.Parameters.Select(p => p.Value == null ? p.Key : p.Key + " <" + p.Value + ">");
             return String.Format("[{0}] {1} {2} {3}.{4}.{5}: {6}", this.DialogFormat, this.kind, this.ModuleName,
                                  this.MainModuleNumber, this.SubModuleNumber, this.MessageCode, String.Join(", ", texts));
         }
