@@ -2,6 +2,7 @@
 // submitted messages, and the base of the host's exceptions.
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using torneTec.SystemDesk.Core.Messages;
 using torneTec.SystemDesk.Entities.EntityFoundation;
 
@@ -53,6 +54,11 @@ namespace torneTec.SystemDesk.Core.Exceptions
     {
         public BaseException(String message)
             : base(message)
+        {
+        }
+
+        protected BaseException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
         {
         }
     }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using torneTec.CmnEcuConfigBaseServices;
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.Entities.Communication;
@@ -133,7 +135,16 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Tests
         {
             this.AddPath("Tp", IPduDirectionType.DownPath, sourceModule, destModules, "CanIfTx_Tp");
 
-            Assert.Throws<PduRouterPluginException>(() => this.Run(PluginMessageMode.SubmitMessages));
+            PduRouterPluginException thrown = Assert.Throws<PduRouterPluginException>(() => this.Run(PluginMessageMode.SubmitMessages));
+
+            // The host tool rebuilds the exception when it crosses into its own domain.
+            DataContractSerializer serializer = new DataContractSerializer(typeof(PduRouterPluginException));
+            using (MemoryStream stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, thrown);
+                stream.Position = 0;
+                Assert.Equal(thrown.Message, ((Exception)serializer.ReadObject(stream)).Message);
+            }
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using torneTec.SystemDesk.Core.Exceptions;
 
 namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Exceptions
@@ -12,6 +13,11 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Exceptions
     {
         public PduRouterPluginException( String message )
             : base( message )
+        {
+        }
+
+        protected PduRouterPluginException( SerializationInfo info, StreamingContext context )
+            : base( info, context )
         {
         }
     }
