@@ -147,7 +147,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Internal
                         {
                             if (path.PduValue is MultiplexedIPduValue)
                             {
-                                new PduTypeNotSupportedWarningMessage("multiplexed IPDU").Submit();
+                                this.messageWrapper.Submit(new PduTypeNotSupportedWarningMessage("multiplexed IPDU"));
                                 warnUnsupportedMultiplexedIPdu = true;
                             }
                         }
@@ -156,7 +156,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Internal
                         {
                             if (path.PduValue is DcmIPduValue)
                             {
-                                new PduTypeNotSupportedWarningMessage("DCM IPDU").Submit();
+                                this.messageWrapper.Submit(new PduTypeNotSupportedWarningMessage("DCM IPDU"));
                                 warnUnsupportedDcmIPdu = true;
                             }
                         }
@@ -165,7 +165,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Internal
                         {
                             if (path.PduValue is NPduValue)
                             {
-                                new PduTypeNotSupportedWarningMessage("NPDU").Submit();
+                                this.messageWrapper.Submit(new PduTypeNotSupportedWarningMessage("NPDU"));
                                 warnUnsupportedNPdu = true;
                             }
                         }
@@ -174,7 +174,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Internal
                         {
                             if (path.PduValue is NmPduValue)
                             {
-                                new PduTypeNotSupportedWarningMessage("NM PDU").Submit();
+                                this.messageWrapper.Submit(new PduTypeNotSupportedWarningMessage("NM PDU"));
                                 warnUnsupportedNmPdu = true;
                             }
                         }
