@@ -113,7 +113,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Internal
             var globalConfiguration = pdurWrapper.PduRGlobalConfig;
             // Copies the ECU's configuration id, and a missing id stays null rather than being
             // turned into zero.
-            globalConfiguration.PduRConfigurationId = this.ecu.PduRConfigurationId.HasValue ? (long?)this.ecu.PduRConfigurationId.GetValueOrDefault() : null;
+            globalConfiguration.PduRConfigurationId = this.ecu.PduRConfigurationId;
 
             UpdateRoutingTable();
         }
