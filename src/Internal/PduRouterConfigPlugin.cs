@@ -195,14 +195,11 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Internal
                         warningDisplayed = true;
                     }
 
-                    // Copied so that the lambda captures this iteration's path and not the loop
-                    // variable.
-                    IPduPath pathLocal = path;
                     // Looks for an existing path by source layer and reference suffix, not by
                     // container name, so a renamed container is still found. When none matches, a
                     // new one is created under the global PDU's name.
                     IPduRRoutingPath currentPath = pduRRoutingPath.CreateOrGetContainer(path.GlobalPdu.Name, 
-                                                                                        pdu => IsRoutingPathForGlobalPdu(pdu, pathLocal));
+                                                                                        pdu => IsRoutingPathForGlobalPdu(pdu, path));
                     
                     currentPath.PduRSrcPdu.SetName(PduHelper.GetPduRPduName(path.PduValue));
 
