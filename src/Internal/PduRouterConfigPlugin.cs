@@ -235,14 +235,14 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Internal
             IPduRGeneral pdurGeneral = pdurWrapper.PduRGeneral;
 
             // These counters are never read.
-            Int32 count1 = 0;
-            Int32 count2 = 0;
-            Int32 count3 = 0;
+            Int32 upperLayerCount = 0;
+            Int32 interfaceCount = 0;
+            Int32 transportProtocolCount = 0;
 
             if (ecuConfiguration.IPduRoutingTable.UsedModules.HasFlag(ComStackModuleType.Com))
             {
                 pdurGeneral.PduRComSupport = true;
-                ++count1;
+                ++upperLayerCount;
             }
             else
             {
@@ -252,7 +252,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Internal
             if (ecuConfiguration.IPduRoutingTable.UsedModules.HasFlag(ComStackModuleType.Dcm))
             {
                 pdurGeneral.PduRDcmSupport = true;
-                ++count1;
+                ++upperLayerCount;
             }
             else
             {
@@ -264,7 +264,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Internal
             if (ecuConfiguration.IPduRoutingTable.UsedModules.HasFlag(ComStackModuleType.CanIf))
             {
                 pdurGeneral.PduRCanIfSupport = true;
-                ++count2;
+                ++interfaceCount;
             }
             else
             {
@@ -274,7 +274,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Internal
             if (ecuConfiguration.IPduRoutingTable.UsedModules.HasFlag(ComStackModuleType.FrIf))
             {
                 pdurGeneral.PduRFrIfSupport = true;
-                ++count2;
+                ++interfaceCount;
             }
             else
             {
@@ -284,7 +284,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Internal
             if (ecuConfiguration.IPduRoutingTable.UsedModules.HasFlag(ComStackModuleType.LinIf))
             {
                 pdurGeneral.PduRLinIfSupport = true;
-                ++count2;
+                ++interfaceCount;
             }
             else
             {
@@ -294,7 +294,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Internal
             if (ecuConfiguration.IPduRoutingTable.UsedModules.HasFlag(ComStackModuleType.CanTp))
             {
                 pdurGeneral.PduRCanTpSupport = true;
-                ++count3;
+                ++transportProtocolCount;
             }
             else
             {
@@ -304,7 +304,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Internal
             if (ecuConfiguration.IPduRoutingTable.UsedModules.HasFlag(ComStackModuleType.FrTp))
             {
                 pdurGeneral.PduRFrTpSupport = true;
-                ++count3;
+                ++transportProtocolCount;
             }
             else
             {
@@ -314,7 +314,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Internal
             if (ecuConfiguration.IPduRoutingTable.UsedModules.HasFlag(ComStackModuleType.LinTp))
             {
                 pdurGeneral.PduRLinTpSupport = true;
-                ++count3;
+                ++transportProtocolCount;
             }
             else
             {
