@@ -199,7 +199,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.PduRouterPlugin.Internal
                     // container name, so a renamed container is still found. When none matches, a
                     // new one is created under the global PDU's name.
                     IPduRRoutingPath currentPath = pduRRoutingPath.CreateOrGetContainer(path.GlobalPdu.Name, 
-                                                                                        pdu => IsRoutingPathForGlobalPdu(pdu, path));
+                                                                                        routingPath => IsRoutingPathForGlobalPdu(routingPath, path));
                     
                     currentPath.PduRSrcPdu.SetName(PduHelper.GetPduRPduName(path.PduValue));
 
